@@ -17,7 +17,6 @@ public static class Host
 
 	public static void Main()
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Load();
 		Console.WriteLine(Status());
 		string line;
@@ -41,6 +40,7 @@ public static class Host
 	/// </summary>
 	public static void Load()
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		SceneManager.scenes.Clear();
 		SceneManager.scenes.Add(("Play", () => Build(target: 30)));
 		SceneManager.scenes.Add(("Level2", () => Build(target: 60)));

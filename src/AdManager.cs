@@ -41,6 +41,7 @@ public class AdManager : MonoBehaviour
 	{
 		string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
 		bannerAD = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
+		HanderADEvents();
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerAD.LoadAd(request);
 	}

@@ -35,8 +35,11 @@ public class HookMove : MonoBehaviour
 
 	private bool Phi;
 
+	private RopeReneder ropeRenderer;
+
 	private void Awake()
 	{
+		ropeRenderer = GetComponent<RopeReneder>();
 	}
 
 	private void Start()
@@ -115,6 +118,7 @@ public class HookMove : MonoBehaviour
 				position -= base.transform.up * Time.deltaTime * move_Speed;
 			}
 			base.transform.position = position;
+			ropeRenderer.RenderLine(position, enableRenderer: true);
 			// Reverses past max_Y or when |x| reaches 3.5.
 			if (position.y >= max_Y || Mathf.Abs(position.x) >= max_x)
 			{
@@ -127,6 +131,7 @@ public class HookMove : MonoBehaviour
 				can_Rotate = true;
 				base.transform.position = inital;
 				move_Speed = inital_Move_Speed;
+				ropeRenderer.RenderLine(inital, enableRenderer: false);
 				PlayerAnim.instance.IdelAnim();
 			}
 		}
