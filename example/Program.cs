@@ -180,8 +180,7 @@ public static class Host
 	{
 		GameObject pickup = Place(typeof(T).Name, Ray(angle, 2f), 0.25f);
 		T script = pickup.AddComponent<T>();
-		GameObject egg = new GameObject("Egg");
-		egg.transform.parent = pickup.transform;
+		GameObject egg = new GameObject(typeof(T).Name + " egg");
 		GameObject shell = new GameObject("Shell");
 		shell.transform.parent = egg.transform;
 		egg.AddComponent<Egg>().egg = shell;
@@ -192,6 +191,8 @@ public static class Host
 		Set(script, projectileField, projectile);
 		if (script is Star star)
 		{
+			// Star has no egg field: its egg is its child.
+			egg.transform.parent = pickup.transform;
 			star.Set = burst;
 		}
 		else
