@@ -178,7 +178,7 @@ public static class Host
 
 	private static void Pickup<T>(float angle, string projectileField, string projectileTag, float targetAngle, GameObject burst) where T : MonoBehaviour, new()
 	{
-		GameObject pickup = Place(typeof(T).Name, Ray(angle, 2f), 0.25f);
+		GameObject pickup = Place(typeof(T).Name, Ray(angle, 2.5f), 0.2f);
 		T script = pickup.AddComponent<T>();
 		GameObject egg = new GameObject(typeof(T).Name + " egg");
 		GameObject shell = new GameObject("Shell");
