@@ -31,7 +31,6 @@ namespace GoogleMobileAds.Api
 
 	public class AdFailedToLoadEventArgs : EventArgs
 	{
-		public string Message;
 	}
 
 	public class BannerView

@@ -431,14 +431,11 @@ namespace UnityEngine
 
 		public float b;
 
-		public float a;
-
 		public Color(float r, float g, float b)
 		{
 			this.r = r;
 			this.g = g;
 			this.b = b;
-			a = 1f;
 		}
 
 		public static Color green => new Color(0f, 1f, 0f);
