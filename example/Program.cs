@@ -12,8 +12,7 @@ public static class Host
 {
 	public const float FrameTime = 1f / 50f;
 
-	// Just below a whole number, so that the thrown hook leaves its home band on the first step.
-	private static readonly Vector3 hookStart = new Vector3(0f, -4.05f, 0f);
+	private static readonly Vector3 hookStart = new Vector3(0f, -4.5f, 0f);
 
 	public static void Main()
 	{

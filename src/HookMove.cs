@@ -124,9 +124,9 @@ public class HookMove : MonoBehaviour
 			{
 				moveDown = false;
 			}
-			// The hook counts as home when floor(y) equals floor of the start y. For example, a
-			// start y of -2.3 accepts any y in [-3, -2). It then snaps exactly back to the start.
-			if (Mathf.Floor(position.y) == Mathf.Floor(inital.y) && Mathf.Floor(position.y) == Mathf.Floor(inital.y))
+			// On its way back, the hook counts as home when floor(y) equals floor of the start y. For
+			// example, a start y of -2.3 accepts any y in [-3, -2). It then snaps exactly back to the start.
+			if (!moveDown && Mathf.Floor(position.y) == Mathf.Floor(inital.y) && Mathf.Floor(position.y) == Mathf.Floor(inital.y))
 			{
 				can_Rotate = true;
 				base.transform.position = inital;

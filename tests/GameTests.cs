@@ -145,7 +145,7 @@ public class GameTests
 		Host.Press("throw");
 		Assert.Equal("on", Read("rope"));
 		Host.Wait(0.5f);
-		Assert.Equal("off 0.00,-4.05", Read("rope", "hook").Split('@')[0]);
+		Assert.Equal("off 0.00,-4.50", Read("rope", "hook").Split('@')[0]);
 	}
 
 	[Fact]
