@@ -26,7 +26,7 @@ public class HookScript : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter2D(Collider2D other)
 	{
-		if (other.tag == "cam" || other.tag == "nho" || other.tag == "tao" || other.tag == "duahau" || other.tag == "chanh" || other.tag == "dautay" || other.tag == "taovang")
+		if (other.tag == Tags.Cam || other.tag == Tags.Nho || other.tag == Tags.Tao || other.tag == Tags.DuaHau || other.tag == Tags.Chanh || other.tag == Tags.DauTay || other.tag == Tags.TaoVang)
 		{
 			itemAtatached = true;
 			other.transform.parent = itemHolder;
@@ -45,7 +45,7 @@ public class HookScript : MonoBehaviour
 			SoundManager.instance.Ghim();
 		}
 		// The diamon tag disables Playerr, which ends hook play.
-		if (other.tag == "diamon")
+		if (other.tag == Tags.Diamon)
 		{
 			Playerr.SetActive(value: false);
 			Object.Instantiate(partiDestroy, base.transform.position, Quaternion.identity);

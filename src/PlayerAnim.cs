@@ -15,16 +15,13 @@ public class PlayerAnim : MonoBehaviour
 		anim = GetComponent<Animator>();
 	}
 
-	/// <summary>
-	/// These state names equal the TagAnim constants.
-	/// </summary>
 	public void IdelAnim()
 	{
-		anim.Play("idel");
+		anim.Play(TagAnim.Idle_anim);
 	}
 
 	public void AttackAnim()
 	{
-		anim.Play("chem");
+		anim.Play(TagAnim.Attack_anim);
 	}
 }

@@ -1,6 +1,5 @@
 /// <summary>
-/// These are Animator state names. PlayerAnim uses equal literals, so the two must be changed
-/// together.
+/// These are Animator state names.
 /// </summary>
 public class TagAnim
 {

@@ -1,6 +1,5 @@
 /// <summary>
-/// These must match the tag names set in the editor. HookScript compares string literals, so
-/// renaming a constant here does not change matching.
+/// These must match the tag names set in the editor.
 /// </summary>
 public class Tags
 {
