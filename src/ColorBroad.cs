@@ -10,7 +10,7 @@ public class ColorBroad : MonoBehaviour
 	{
 		// The starting hue is one of 0, 0.05 ... 0.45. Each second adds 0.1 and wraps to 0 once it
 		// reaches 1.
-		huevalue = (float)Random.Range(0, 10) / 20f;
+		huevalue = Random.Range(0, 10) / 20f;
 		InvokeRepeating("SetBGcolor", 1f, 1f);
 	}
 

@@ -75,7 +75,7 @@ public class GameplayManager : MonoBehaviour
 	public void DisplayScore(int ScoreValue)
 	{
 		// While textScore is unassigned or destroyed, nothing is added to the total.
-		if (!(textScore == null))
+		if (textScore != null)
 		{
 			scoreCount += ScoreValue;
 			textScore.text = scoreCount.ToString();

@@ -126,7 +126,7 @@ public class HookMove : MonoBehaviour
 			}
 			// On its way back, the hook counts as home when floor(y) equals floor of the start y. For
 			// example, a start y of -2.3 accepts any y in [-3, -2). It then snaps exactly back to the start.
-			if (!moveDown && Mathf.Floor(position.y) == Mathf.Floor(inital.y) && Mathf.Floor(position.y) == Mathf.Floor(inital.y))
+			if (!moveDown && Mathf.Floor(position.y) == Mathf.Floor(inital.y))
 			{
 				can_Rotate = true;
 				base.transform.position = inital;

@@ -20,7 +20,7 @@ public class RDposition : MonoBehaviour
 	{
 		if (Random.value > 0.5f)
 		{
-			rotationSpeed = 0f - rotationSpeed;
+			rotationSpeed = -rotationSpeed;
 		}
 		Invoke("ChangeRotation", rotationTime);
 	}

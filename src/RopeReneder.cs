@@ -49,9 +49,7 @@ public class RopeReneder : MonoBehaviour
 			// 0.
 			position.z = -10f;
 			startPosition.position = position;
-			position = endPosition;
-			position.z = 0f;
-			endPosition = position;
+			endPosition.z = 0f;
 			lineRenderer.SetPosition(0, startPosition.position);
 			lineRenderer.SetPosition(1, endPosition);
 		}
